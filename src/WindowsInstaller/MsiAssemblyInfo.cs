@@ -1,0 +1,9 @@
+namespace WindowsInstaller
+{
+	internal enum MsiAssemblyInfo : uint {
+		
+		NetAssembly = 0,
+		
+		Win32Assembly = 1,
+	}
+}
