@@ -1,0 +1,78 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Wizard.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WIWW.Tests
+{
+    /// <summary>
+    /// Drives a wizard as a user would: its buttons, the page on show and the dialogs it opens.
+    /// </summary>
+    static class Driver
+    {
+        public static T Show<T>(T sheet) where T : Form
+        {
+            sheet.Show();
+            Application.DoEvents();
+            return sheet;
+        }
+
+        public static Button SheetButton(Form sheet, string name)
+        {
+            return (Button)sheet.Controls.Find(name, true)[0];
+        }
+
+        public static WizardPage Page(Form sheet)
+        {
+            return (WizardPage)sheet.Controls.Find("pagePanel", true)[0].Controls[0];
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        public static void Click(object owner, string button)
+        {
+            Field<Button>(owner, button).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Runs answer on the first form of type T that opens while click runs, and returns how
+        /// many such forms opened.
+        /// </summary>
+        public static int Answer<T>(Action click, Action<T> answer) where T : Form
+        {
+            int opened = 0;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is T && form.Modal && form.Tag == null)
+                    {
+                        form.Tag = "answered";
+                        opened++;
+                        answer((T)form);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                click();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return opened;
+        }
+    }
+}

@@ -1,0 +1,85 @@
+using System.Linq;
+using System.Windows.Forms;
+using Wizard.UI;
+using Xunit;
+
+namespace WIWW.Tests
+{
+    public class InstallCommandsPageTests
+    {
+        static string[] Rows(ListView list)
+        {
+            return list.Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[1].Text + "|" + i.SubItems[2].Text).ToArray();
+        }
+
+        [Fact]
+        public void CommandsAddedMovedModifiedAndRemovedReachParametersInOrder()
+        {
+            MSIParameters parameters = new MSIParameters();
+            InstallCommandsPage page = new InstallCommandsPage(parameters);
+            WizardSheet sheet = new WizardSheet();
+            sheet.Pages.Add(page);
+            sheet.Pages.Add(new MiddlePage());
+            Driver.Show(sheet);
+            ListView list = Driver.Field<ListView>(page, "listViewInstall");
+
+            string description = null, folder = null;
+            Driver.Answer<AddCommand>(() => Driver.Click(page, "buttonAdd"), dialog =>
+            {
+                dialog.comboBoxProperties.SelectedItem = "[DesktopFolder]";
+                description = Driver.Field<Label>(dialog, "labelDescription").Text;
+                folder = Driver.Field<Label>(dialog, "labelFolder").Text;
+                dialog.textBoxProgram.Text = "setup.exe";
+                dialog.textBoxParams.Text = "/q";
+                Driver.Click(dialog, "buttonOK");
+            });
+            Assert.Equal("Full path to the Desktop folder for the current user.", description);
+            Assert.EndsWith("Desktop", folder);
+            Driver.Answer<AddCommand>(() => Driver.Click(page, "buttonAdd"), dialog =>
+            {
+                dialog.checkBoxSourceDir.Checked = true;
+                Assert.False(dialog.comboBoxProperties.Enabled);
+                dialog.textBoxProgram.Text = "tool.exe";
+                Driver.Click(dialog, "buttonOK");
+            });
+
+            list.Items[1].Selected = true;
+            Driver.Click(page, "buttonUp");
+            list.Items[0].Selected = false;
+            list.Items[1].Selected = true;
+            Driver.Answer<AddCommand>(() => Driver.Click(page, "buttonModify"), dialog =>
+            {
+                Assert.Equal("[DesktopFolder]", dialog.comboBoxProperties.Text);
+                Assert.Equal("setup.exe", dialog.textBoxProgram.Text);
+                dialog.comboBoxProperties.SelectedItem = "[SystemFolder]";
+                dialog.textBoxProgram.Text = "msiexec.exe";
+                dialog.textBoxParams.Text = "/i [SourceDir]x.msi";
+                Driver.Click(dialog, "buttonOK");
+            });
+            Driver.SheetButton(sheet, "nextButton").PerformClick();
+            Assert.Equal(new[] { "[SourceDir]|tool.exe|", "[SystemFolder]|msiexec.exe|/i [SourceDir]x.msi" }, Rows(parameters.lv_Install));
+
+            Driver.SheetButton(sheet, "backButton").PerformClick();
+            list.Items[1].Selected = false;
+            list.Items[0].Selected = true;
+            Driver.Click(page, "buttonRemove");
+            Driver.SheetButton(sheet, "nextButton").PerformClick();
+            Assert.Equal(new[] { "[SystemFolder]|msiexec.exe|/i [SourceDir]x.msi" }, Rows(parameters.lv_Install));
+            sheet.Close();
+        }
+
+        [Fact]
+        public void ModifyWithNothingSelectedOpensNoDialog()
+        {
+            InstallCommandsPage page = new InstallCommandsPage(new MSIParameters());
+            WizardSheet sheet = new WizardSheet();
+            sheet.Pages.Add(page);
+            Driver.Show(sheet);
+
+            int opened = Driver.Answer<AddCommand>(() => Driver.Click(page, "buttonModify"), dialog => dialog.Close());
+
+            Assert.Equal(0, opened);
+            sheet.Close();
+        }
+    }
+}
