@@ -8,12 +8,14 @@ using Wizard.UI;
 namespace WIWW
 {
     /// <summary>
-    /// Wizard page holding an ordered list of commands to run during installation, with the columns
-    /// folder, program and parameters, plus a reboot flag. The list order is the run order.
+    /// Wizard page holding an ordered list of commands to run during installation, or during
+    /// uninstallation, with the columns folder, program and parameters, plus a reboot flag. The
+    /// list order is the run order.
     /// </summary>
     public class InstallCommandsPage : InternalWizardPage
     {
         private MSIParameters MSIParams;
+        private bool b_UnInstall;
 
         private ListView listViewInstall;
         private Label label1;
@@ -39,11 +41,20 @@ namespace WIWW
         //-----------
 
         public InstallCommandsPage(
-            MSIParameters myParams)
+            MSIParameters myParams, bool unInstall = false)
         {
             MSIParams = myParams;
+            b_UnInstall = unInstall;
 
             InitializeComponent();
+
+            if (unInstall)
+            {
+                this.Banner.Subtitle = "Add custom commands to execute during uninstallation";
+                this.Banner.Title = "Uninstall Commands";
+                this.label1.Text = "Add the commands to be executed during the uninstallation of the Windows Installer file. The commands will allways be executed synchroniously.";
+                this.checkBoxInstallReboot.Text = "R&eboot the system at the end of uninstallation.";
+            }
         }
 
         //----------
@@ -309,7 +320,11 @@ namespace WIWW
         private void checkBoxInstallReboot_CheckedChanged(
             object sender, EventArgs e)
         {
-            if (this.checkBoxInstallReboot.Checked == true)
+            if (this.b_UnInstall)
+            {
+                this.MSIParams.b_UnInstallReboot = this.checkBoxInstallReboot.Checked;
+            }
+            else if (this.checkBoxInstallReboot.Checked == true)
             {
                 this.MSIParams.b_InstallReboot = true;
             }
@@ -530,7 +545,14 @@ namespace WIWW
         {
             // The list control itself is handed over on both Next and Back, so later steps read
             // the current rows and their order directly from it.
-            this.MSIParams.lv_Install = this.listViewInstall;
+            if (this.b_UnInstall)
+            {
+                this.MSIParams.lv_UnInstall = this.listViewInstall;
+            }
+            else
+            {
+                this.MSIParams.lv_Install = this.listViewInstall;
+            }
         }
 
         //-----------
@@ -538,7 +560,7 @@ namespace WIWW
         private void InstallCommandsPage_WizardBack(
             object sender, WizardPageEventArgs e)
         {
-            this.MSIParams.lv_Install = this.listViewInstall;
+            InstallCommandsPage_WizardNext(sender, e);
         }
     }
 }

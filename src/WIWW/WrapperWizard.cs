@@ -30,6 +30,9 @@ namespace WIWW
             this.Text = "Windows Installer Wrapper Wizard";
             this.Pages.Add(new OpenSavePage(this.MSIParams));
             this.Pages.Add(new InstallCommandsPage(this.MSIParams));
+            this.Pages.Add(new InstallCommandsPage(this.MSIParams, true));
+            this.Pages.Add(new ProductAppearancePage(this.MSIParams));
+            this.Pages.Add(new PackageMetaDataPage(this.MSIParams));
             this.Pages.Add(new SummaryPage(this.MSIParams));
             this.Pages.Add(new CompletePage(this.MSIParams));
             this.ResumeLayout(false);

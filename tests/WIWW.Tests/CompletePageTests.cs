@@ -20,11 +20,8 @@ namespace WIWW.Tests
 
         static WizardSheet Complete(MSIParameters parameters)
         {
-            WizardSheet sheet = new WizardSheet();
-            sheet.Pages.Add(new MiddlePage());
-            sheet.Pages.Add(new CompletePage(parameters));
-            Driver.Show(sheet);
-            Driver.SheetButton(sheet, "nextButton").PerformClick();
+            WizardSheet sheet = Driver.Sheet(new MiddlePage(), new CompletePage(parameters));
+            Driver.Next(sheet);
             return sheet;
         }
 

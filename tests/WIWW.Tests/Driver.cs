@@ -20,6 +20,21 @@ namespace WIWW.Tests
             return sheet;
         }
 
+        public static WizardSheet Sheet(params WizardPage[] pages)
+        {
+            WizardSheet sheet = new WizardSheet();
+            foreach (WizardPage page in pages)
+            {
+                sheet.Pages.Add(page);
+            }
+            return Show(sheet);
+        }
+
+        public static void Next(Form sheet)
+        {
+            SheetButton(sheet, "nextButton").PerformClick();
+        }
+
         public static Button SheetButton(Form sheet, string name)
         {
             return (Button)sheet.Controls.Find(name, true)[0];
@@ -39,6 +54,28 @@ namespace WIWW.Tests
         {
             Field<Button>(owner, button).PerformClick();
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Adds a command through the page's Add button and its dialog; a null property stands
+        /// for [SourceDir].
+        /// </summary>
+        public static void AddCommand(WizardPage page, string property, string program, string parameters)
+        {
+            Answer<AddCommand>(() => Click(page, "buttonAdd"), dialog =>
+            {
+                if (property == null)
+                {
+                    dialog.checkBoxSourceDir.Checked = true;
+                }
+                else
+                {
+                    dialog.comboBoxProperties.SelectedItem = property;
+                }
+                dialog.textBoxProgram.Text = program;
+                dialog.textBoxParams.Text = parameters;
+                Click(dialog, "buttonOK");
+            });
         }
 
         /// <summary>

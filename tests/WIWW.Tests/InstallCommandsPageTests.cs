@@ -17,10 +17,7 @@ namespace WIWW.Tests
         {
             MSIParameters parameters = new MSIParameters();
             InstallCommandsPage page = new InstallCommandsPage(parameters);
-            WizardSheet sheet = new WizardSheet();
-            sheet.Pages.Add(page);
-            sheet.Pages.Add(new MiddlePage());
-            Driver.Show(sheet);
+            WizardSheet sheet = Driver.Sheet(page, new MiddlePage());
             ListView list = Driver.Field<ListView>(page, "listViewInstall");
 
             string description = null, folder = null;
@@ -35,13 +32,7 @@ namespace WIWW.Tests
             });
             Assert.Equal("Full path to the Desktop folder for the current user.", description);
             Assert.EndsWith("Desktop", folder);
-            Driver.Answer<AddCommand>(() => Driver.Click(page, "buttonAdd"), dialog =>
-            {
-                dialog.checkBoxSourceDir.Checked = true;
-                Assert.False(dialog.comboBoxProperties.Enabled);
-                dialog.textBoxProgram.Text = "tool.exe";
-                Driver.Click(dialog, "buttonOK");
-            });
+            Driver.AddCommand(page, null, "tool.exe", "");
 
             list.Items[1].Selected = true;
             Driver.Click(page, "buttonUp");
@@ -56,14 +47,14 @@ namespace WIWW.Tests
                 dialog.textBoxParams.Text = "/i [SourceDir]x.msi";
                 Driver.Click(dialog, "buttonOK");
             });
-            Driver.SheetButton(sheet, "nextButton").PerformClick();
+            Driver.Next(sheet);
             Assert.Equal(new[] { "[SourceDir]|tool.exe|", "[SystemFolder]|msiexec.exe|/i [SourceDir]x.msi" }, Rows(parameters.lv_Install));
 
             Driver.SheetButton(sheet, "backButton").PerformClick();
             list.Items[1].Selected = false;
             list.Items[0].Selected = true;
             Driver.Click(page, "buttonRemove");
-            Driver.SheetButton(sheet, "nextButton").PerformClick();
+            Driver.Next(sheet);
             Assert.Equal(new[] { "[SystemFolder]|msiexec.exe|/i [SourceDir]x.msi" }, Rows(parameters.lv_Install));
             sheet.Close();
         }
@@ -72,9 +63,7 @@ namespace WIWW.Tests
         public void ModifyWithNothingSelectedOpensNoDialog()
         {
             InstallCommandsPage page = new InstallCommandsPage(new MSIParameters());
-            WizardSheet sheet = new WizardSheet();
-            sheet.Pages.Add(page);
-            Driver.Show(sheet);
+            WizardSheet sheet = Driver.Sheet(page);
 
             int opened = Driver.Answer<AddCommand>(() => Driver.Click(page, "buttonModify"), dialog => dialog.Close());
 

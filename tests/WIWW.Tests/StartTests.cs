@@ -24,7 +24,7 @@ namespace WIWW.Tests
             Assert.Equal(1, opened);
             Assert.True(Driver.SheetButton(sheet, "nextButton").Enabled);
 
-            Driver.SheetButton(sheet, "nextButton").PerformClick();
+            Driver.Next(sheet);
             MSIParameters parameters = Driver.Field<MSIParameters>(sheet, "MSIParams");
             Assert.Equal(path, parameters.s_FileName);
             Assert.True(parameters.b_NewFile);
