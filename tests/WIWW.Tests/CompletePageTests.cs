@@ -96,6 +96,33 @@ namespace WIWW.Tests
         }
 
         [Fact]
+        public void InstallRebootAloneAndAnEnforcedWindowsVersionWithoutServicePackGetTheirOwnRows()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".msi");
+            MSIParameters parameters = new MSIParameters();
+            parameters.s_FileName = path;
+            parameters.s_ProductName = "Demo Tool";
+            parameters.b_InstallReboot = true;
+            parameters.s_WindowsLimit = "600";
+            parameters.s_ServicepackLimit = "0";
+            parameters.b_WindowsVersionEnforced = true;
+            parameters.lv_Install = Commands(new[] { "[SourceDir]", "setup.exe", "" });
+            parameters.lv_UnInstall = Commands();
+
+            WizardSheet sheet = Complete(parameters);
+
+            Assert.True(Driver.SheetButton(sheet, "finishButton").Enabled);
+            string sequence = MsiInfo("export", path, "InstallExecuteSequence");
+            Assert.Contains("ScheduleReboot\tNOT (REMOVE = \"ALL\")\t8100\n", sequence);
+            Assert.Contains("ResolveSource\tNOT (REMOVE = \"ALL\")\t850\n", sequence);
+            Assert.DoesNotContain("RunSPMSIEXT", sequence);
+            string conditions = MsiInfo("export", path, "LaunchCondition");
+            Assert.Contains("NOT VersionNT OR (VersionNT = 600)\t", conditions);
+            Assert.DoesNotContain("SystemUILanguage", conditions);
+            sheet.Close();
+        }
+
+        [Fact]
         public void APathThatCannotBeWrittenReportsTheErrorAndOffersOnlyBack()
         {
             MSIParameters parameters = new MSIParameters();

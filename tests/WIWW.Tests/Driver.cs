@@ -79,8 +79,8 @@ namespace WIWW.Tests
         }
 
         /// <summary>
-        /// Runs answer on the first form of type T that opens while click runs, and returns how
-        /// many such forms opened.
+        /// Runs answer on the first modal form of type T that opens while click runs, and returns
+        /// whether one opened (1) or not (0).
         /// </summary>
         public static int Answer<T>(Action click, Action<T> answer) where T : Form
         {
@@ -91,9 +91,8 @@ namespace WIWW.Tests
             {
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form is T && form.Modal && form.Tag == null)
+                    if (form is T && form.Modal && opened == 0)
                     {
-                        form.Tag = "answered";
                         opened++;
                         answer((T)form);
                         return;

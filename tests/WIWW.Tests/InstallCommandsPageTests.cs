@@ -33,11 +33,17 @@ namespace WIWW.Tests
             Assert.Equal("Full path to the Desktop folder for the current user.", description);
             Assert.EndsWith("Desktop", folder);
             Driver.AddCommand(page, null, "tool.exe", "");
+            Driver.Answer<AddCommand>(() => Driver.Click(page, "buttonAdd"), dialog => Driver.Click(dialog, "buttonCancel"));
+            Assert.Equal(2, list.Items.Count);
 
-            list.Items[1].Selected = true;
+            list.SelectedItems.Clear();
+            list.Items[0].Selected = true;
+            Driver.Click(page, "buttonDown");
+            Assert.Equal("tool.exe", list.Items[0].SubItems[1].Text);
             Driver.Click(page, "buttonUp");
-            list.Items[0].Selected = false;
-            list.Items[1].Selected = true;
+            Assert.Equal("setup.exe", list.Items[0].SubItems[1].Text);
+            Driver.Click(page, "buttonDown");
+            Assert.Equal("[SourceDir]|tool.exe|", Rows(list)[0]);
             Driver.Answer<AddCommand>(() => Driver.Click(page, "buttonModify"), dialog =>
             {
                 Assert.Equal("[DesktopFolder]", dialog.comboBoxProperties.Text);
@@ -51,7 +57,7 @@ namespace WIWW.Tests
             Assert.Equal(new[] { "[SourceDir]|tool.exe|", "[SystemFolder]|msiexec.exe|/i [SourceDir]x.msi" }, Rows(parameters.lv_Install));
 
             Driver.SheetButton(sheet, "backButton").PerformClick();
-            list.Items[1].Selected = false;
+            list.SelectedItems.Clear();
             list.Items[0].Selected = true;
             Driver.Click(page, "buttonRemove");
             Driver.Next(sheet);

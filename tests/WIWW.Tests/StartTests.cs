@@ -16,6 +16,8 @@ namespace WIWW.Tests
             Assert.Equal("Windows Installer File", page.Banner.Title);
             Assert.False(Driver.SheetButton(sheet, "nextButton").Enabled);
 
+            Driver.Answer<Form>(() => Driver.Click(page, "buttonBrowse"), dialog => dialog.Controls.OfType<Button>().First(b => b.Text == "Cancel").PerformClick());
+            Assert.False(Driver.SheetButton(sheet, "nextButton").Enabled);
             int opened = Driver.Answer<Form>(() => Driver.Click(page, "buttonBrowse"), dialog =>
             {
                 dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = path;
