@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Wizard.UI;
 using Xunit;
@@ -85,6 +86,7 @@ namespace WIWW.Tests
         public static int Answer<T>(Action click, Action<T> answer) where T : Form
         {
             int opened = 0;
+            ExceptionDispatchInfo failure = null;
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += delegate
@@ -94,7 +96,16 @@ namespace WIWW.Tests
                     if (form is T && form.Modal && opened == 0)
                     {
                         opened++;
-                        answer((T)form);
+                        try
+                        {
+                            answer((T)form);
+                        }
+                        catch (Exception e)
+                        {
+                            // Closed, so that the failure ends the test instead of the dialog waiting.
+                            failure = ExceptionDispatchInfo.Capture(e);
+                            form.Close();
+                        }
                         return;
                     }
                 }
@@ -107,6 +118,10 @@ namespace WIWW.Tests
             finally
             {
                 timer.Dispose();
+            }
+            if (failure != null)
+            {
+                failure.Throw();
             }
             return opened;
         }
