@@ -193,9 +193,9 @@ namespace WIWW
                 // records which wizard build produced it.
                 strQuery = Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 // Each property is written as an INSERT followed by an UPDATE. The INSERT adds the
-                // row when the template does not already have it. The UPDATE sets the value when
-                // the row was already there. ExecutePackageDatabaseQuery reports only the commit
-                // status, so an INSERT that hits an existing row does not end this chain.
+                // row, which the template does not have. The UPDATE sets the same value again. Any
+                // statement that fails, an INSERT of a row that is already there among them, ends
+                // this chain.
                 if (
                     ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('WIWWVersion','" + strQuery + "')")
                     &&
@@ -207,7 +207,7 @@ namespace WIWW
                     &&
                     ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('Manufacturer','http://www.valravo.com')")
                     &&
-                    ExecutePackageDatabaseQuery("UPDATE `Property` SET `Value`='http://www.valravo.com' WHERE `Property`='ARPHELPLINK'")
+                    ExecutePackageDatabaseQuery("UPDATE `Property` SET `Value`='http://www.valravo.com' WHERE `Property`='Manufacturer'")
                     &&
                     ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('ARPCOMMENTS','This package was created using the Windows Installer Wrapper Wizard.')")
                     &&
@@ -273,17 +273,17 @@ namespace WIWW
                                         // the launch condition, the media row, and the upgrade
                                         // detection rows. Any false result leaves doFinish false.
                                         if (
-                                            ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('ProductName','" + m_params.s_ProductName + "')")
+                                            ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('ProductName',?)", m_params.s_ProductName)
                                             &&
-                                            ExecutePackageDatabaseQuery("UPDATE `Property` SET `Value`='http://www.valravo.com' WHERE `Property`='ARPURLINFOABOUT'")
+                                            ExecutePackageDatabaseQuery("UPDATE `Property` SET `Value`=? WHERE `Property`='ProductName'", m_params.s_ProductName)
                                             &&
                                             ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('ProductCode','" + strProductCode + "')")
                                             &&
                                             ExecutePackageDatabaseQuery("UPDATE `Property` SET `Value`='" + strProductCode + "' WHERE `Property`='ProductCode'")
                                             &&
-                                            ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('ProductVersion','" + m_params.s_ProductVersion + "')")
+                                            ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('ProductVersion',?)", m_params.s_ProductVersion)
                                             &&
-                                            ExecutePackageDatabaseQuery("UPDATE `Property` SET `Value`='" + m_params.s_ProductVersion + "' WHERE `Property`='ProductVersion'")
+                                            ExecutePackageDatabaseQuery("UPDATE `Property` SET `Value`=? WHERE `Property`='ProductVersion'", m_params.s_ProductVersion)
                                             &&
                                             ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('UpgradeCode','" + strUpgradeCode + "')")
                                             &&
@@ -297,7 +297,7 @@ namespace WIWW
                                             &&
                                             ExecutePackageDatabaseQuery(@"INSERT INTO `PublishComponent` (`ComponentId`,`Qualifier`,`Component_`,`AppData`,`Feature_`) VALUES ('" + strComponentID.ToString() + "','11','WIWW_Component','','WWIW_Feature')")
                                             &&
-                                            ExecutePackageDatabaseQuery(@"INSERT INTO `Registry` (`Registry`,`Root`,`Key`,`Name`,`Value`,`Component_`) VALUES ('WIWW_Registry','-1','SOFTWARE\ValraVo\WIWW','" + m_params.s_ProductName + "','Installed on [Date] @ [Time]','WIWW_Component')")
+                                            ExecutePackageDatabaseQuery(@"INSERT INTO `Registry` (`Registry`,`Root`,`Key`,`Name`,`Value`,`Component_`) VALUES ('WIWW_Registry','-1','SOFTWARE\ValraVo\WIWW',?,'Installed on [Date] @ [Time]','WIWW_Component')", m_params.s_ProductName)
                                             &&
                                             ExecutePackageDatabaseQuery("INSERT INTO `Directory` (`Directory`,`Directory_Parent`,`DefaultDir`) VALUES ('TARGETDIR','','SourceDir')")
                                             &&
@@ -309,9 +309,9 @@ namespace WIWW
                                             &&
                                             ExecutePackageDatabaseQuery("INSERT INTO `LaunchCondition` (`Condition`,`Description`) VALUES ('ACTION <> ADMIN','This product does not support Admin Installs')")
                                             &&
-                                            ExecutePackageDatabaseQuery(@"INSERT INTO `Media` (`DiskId`,`LastSequence`,`DiskPrompt`,`Cabinet`,`VolumeLabel`,`Source`) VALUES ('1','1','Please insert disk containing the " + m_params.s_ProductName + @" file(s).','','" + m_params.s_ProductName + "','')")
+                                            ExecutePackageDatabaseQuery(@"INSERT INTO `Media` (`DiskId`,`LastSequence`,`DiskPrompt`,`Cabinet`,`VolumeLabel`,`Source`) VALUES ('1','1',?,'',?,'')", "Please insert disk containing the " + m_params.s_ProductName + " file(s).", m_params.s_ProductName)
                                             &&
-                                            ExecutePackageDatabaseQuery("INSERT INTO `Upgrade` (`UpgradeCode`,`VersionMin`,`VersionMax`,`Language`,`Attributes`,`Remove`,`ActionProperty`) VALUES ('" + strUpgradeCode.ToString() + "','" + m_params.s_ProductVersion + @"','','','2','','NEWPRODUCTFOUND')")
+                                            ExecutePackageDatabaseQuery("INSERT INTO `Upgrade` (`UpgradeCode`,`VersionMin`,`VersionMax`,`Language`,`Attributes`,`Remove`,`ActionProperty`) VALUES ('" + strUpgradeCode.ToString() + "',?,'','','2','','NEWPRODUCTFOUND')", m_params.s_ProductVersion)
                                             &&
                                             ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('SecureCustomProperties','NEWPRODUCTFOUND')")
                                             &&
@@ -336,6 +336,9 @@ namespace WIWW
                                             // its parameter row.
                                             int cseq = 7000;
                                             string target, source, option;
+                                            // Set once ResolveSource has its row, which only one
+                                            // command can add.
+                                            bool resolveSource = false;
 
                                             // Each list row holds the target in Text, the source
                                             // in column 1 and the options in column 2. Every row
@@ -366,11 +369,11 @@ namespace WIWW
                                                 // target. Both are limited to runs that are not a
                                                 // full removal.
                                                 if (
-                                                ExecutePackageDatabaseQuery("INSERT INTO `CustomAction` (`Action`,`Type`,`Source`,`Target`) VALUES ('WIWW_InstallCommand" + index + "','51','InstallAction', '" + target + source + "')")
+                                                ExecutePackageDatabaseQuery("INSERT INTO `CustomAction` (`Action`,`Type`,`Source`,`Target`) VALUES ('WIWW_InstallCommand" + index + "','51','InstallAction', ?)", target + source)
                                                  &&
                                                 ExecutePackageDatabaseQuery("INSERT INTO `InstallExecuteSequence` (`Action`,`Condition`,`Sequence`) VALUES ('WIWW_InstallCommand" + index + "','NOT (REMOVE = \"ALL\")','" + ++cseq + "')")
                                                  &&
-                                                ExecutePackageDatabaseQuery("INSERT INTO `CustomAction` (`Action`,`Type`,`Source`,`Target`) VALUES ('WIWW_InstallParam" + index + "','3186','InstallAction', '" + option + "')")
+                                                ExecutePackageDatabaseQuery("INSERT INTO `CustomAction` (`Action`,`Type`,`Source`,`Target`) VALUES ('WIWW_InstallParam" + index + "','3186','InstallAction', ?)", option)
                                                  &&
                                                 ExecutePackageDatabaseQuery("INSERT INTO `InstallExecuteSequence` (`Action`,`Condition`,`Sequence`) VALUES ('WIWW_InstallParam" + index + "','NOT (REMOVE = \"ALL\")','" + ++cseq + "')"))
                                                 {
@@ -381,10 +384,9 @@ namespace WIWW
                                                 }
                                                 else
                                                 {
-                                                    // A failed insert stops processing of the remaining
-                                                    // install items, and the status box keeps that
-                                                    // failure's message.
-                                                    break;
+                                                    // A failed insert ends the package here, and the
+                                                    // status box keeps that failure's message.
+                                                    goto error;
                                                 }
 
 
@@ -394,11 +396,11 @@ namespace WIWW
                                                 // set SourceDir parameter to the Office's .msi  file, and since Office setup name is odd 
                                                 // and some parameter values are odd - WIWW must be able to resolve this parameter 
                                                 // source without any user help. I hope that this applies to others as well...
-                                                if ((target.ToUpper() == "[SOURCEDIR]" || option.ToUpper().Contains("[SOURCEDIR]")) &&
-                                                    !ExecutePackageDatabaseQuery("INSERT INTO `InstallExecuteSequence` (`Action`,`Condition`,`Sequence`) VALUES ('ResolveSource','NOT (REMOVE = \"ALL\")','850')")
+                                                if (!resolveSource && (target.ToUpper() == "[SOURCEDIR]" || option.ToUpper().Contains("[SOURCEDIR]")) &&
+                                                    !(resolveSource = ExecutePackageDatabaseQuery("INSERT INTO `InstallExecuteSequence` (`Action`,`Condition`,`Sequence`) VALUES ('ResolveSource','NOT (REMOVE = \"ALL\")','850')"))
                                                     )
                                                 {
-                                                    break;
+                                                    goto error;
                                                 }
 
                                                 // note that 'reserved' `WIWW_` prefix for actions... we must know who creates ane entry, so I think this is OK
@@ -428,11 +430,11 @@ namespace WIWW
                                                 // run only on a full uninstall. The property set
                                                 // here is UnInstallAction.
                                                 if (
-                                                ExecutePackageDatabaseQuery("INSERT INTO `CustomAction` (`Action`,`Type`,`Source`,`Target`) VALUES ('WIWW_UnInstallCommand" + index + "','51','UnInstallAction', '" + target + source + "')")
+                                                ExecutePackageDatabaseQuery("INSERT INTO `CustomAction` (`Action`,`Type`,`Source`,`Target`) VALUES ('WIWW_UnInstallCommand" + index + "','51','UnInstallAction', ?)", target + source)
                                                  &&
                                                 ExecutePackageDatabaseQuery("INSERT INTO `InstallExecuteSequence` (`Action`,`Condition`,`Sequence`) VALUES ('WIWW_UnInstallCommand" + index + "','REMOVE = \"ALL\"','" + ++cseq + "')")
                                                  &&
-                                                ExecutePackageDatabaseQuery("INSERT INTO `CustomAction` (`Action`,`Type`,`Source`,`Target`) VALUES ('WIWW_UnInstallParam" + index + "','3186','UnInstallAction', '" + option + "')")
+                                                ExecutePackageDatabaseQuery("INSERT INTO `CustomAction` (`Action`,`Type`,`Source`,`Target`) VALUES ('WIWW_UnInstallParam" + index + "','3186','UnInstallAction', ?)", option)
                                                  &&
                                                 ExecutePackageDatabaseQuery("INSERT INTO `InstallExecuteSequence` (`Action`,`Condition`,`Sequence`) VALUES ('WIWW_UnInstallParam" + index + "','REMOVE = \"ALL\"','" + ++cseq + "')")
                                                  )
@@ -442,7 +444,7 @@ namespace WIWW
                                                 }
                                                 else
                                                 {
-                                                    break;
+                                                    goto error;
                                                 }
 
                                                 // some actions might depend on SourceDir param... I know this should be pulled out manually by 
@@ -451,11 +453,14 @@ namespace WIWW
                                                 // set SourceDir parameter to the Office's .msi  file, and since Office setup name is odd 
                                                 // and some parameter values are odd - WIWW must be able to resolve this parameter 
                                                 // source without any user help. I hope that this applies to others as well...
+                                                // An uninstall command needs ResolveSource at removal
+                                                // too, so a row an install command added loses its
+                                                // condition.
                                                 if ((target.ToUpper() == "[SOURCEDIR]" || option.ToUpper().Contains("[SOURCEDIR]")) &&
-                                                    !ExecutePackageDatabaseQuery("INSERT INTO `InstallExecuteSequence` (`Action`,`Condition`,`Sequence`) VALUES ('ResolveSource','','850')")
+                                                    !(resolveSource = ExecutePackageDatabaseQuery(resolveSource ? "UPDATE `InstallExecuteSequence` SET `Condition`='' WHERE `Action`='ResolveSource'" : "INSERT INTO `InstallExecuteSequence` (`Action`,`Condition`,`Sequence`) VALUES ('ResolveSource','','850')"))
                                                     )
                                                 {
-                                                    break;
+                                                    goto error;
                                                 }
                                             }
 
@@ -621,9 +626,9 @@ namespace WIWW
         /// </summary>
         private bool CreateMSIDatabaseFile()
         {
-            System.IO.Stream bin;
+            System.IO.Stream bin = null;
             System.IO.BinaryReader bread;
-            System.IO.FileStream fs;
+            System.IO.FileStream fs = null;
             System.IO.BinaryWriter bwrite;
             Byte[] arrFileByte;
             Font f;
@@ -652,6 +657,16 @@ namespace WIWW
             }
             catch (Exception e)
             {
+                // The streams opened before the failure are closed, so the file is not held open.
+                if (fs != null)
+                {
+                    fs.Close();
+                }
+                if (bin != null)
+                {
+                    bin.Close();
+                }
+
                 this.richTextBoxStatus.Clear();
                 f = this.richTextBoxStatus.SelectionFont;
                 c = this.richTextBoxStatus.SelectionColor;
@@ -692,7 +707,8 @@ namespace WIWW
 
         /// <summary>
         /// Opens the copied file in transacted mode. Changes reach the file only through
-        /// MsiDatabaseCommit, which ExecutePackageDatabaseQuery calls after every statement.
+        /// MsiDatabaseCommit, which ExecutePackageDatabaseQuery calls after each statement that
+        /// runs.
         /// </summary>
         private bool OpenMSIDatabaseFile()
         {
@@ -747,11 +763,11 @@ namespace WIWW
 
 
         /// <summary>
-        /// Runs one SQL statement and then commits. Only the commit status decides the result, so
-        /// an open or execute error in the statement itself is not reported here. On failure, the
-        /// query text is shown for diagnosis.
+        /// Runs one SQL statement and then commits. The values fill the statement's ? markers in
+        /// order. A statement that cannot be opened or run fails before the commit, and so does a
+        /// failed commit. On failure, the query text is shown for diagnosis.
         /// </summary>
-        private bool ExecutePackageDatabaseQuery(string strQuery)
+        private bool ExecutePackageDatabaseQuery(string strQuery, params string[] strValues)
         {
             IntPtr MsiViewHandle = System.IntPtr.Zero;
             IntPtr MsiRecordHandle = System.IntPtr.Zero;
@@ -759,14 +775,30 @@ namespace WIWW
             Font f;
             Color c;
 
-            MsiInterop.MsiDatabaseOpenView(this.MsiDBHandle, strQuery, out MsiViewHandle);
-            MsiInterop.MsiViewExecute(MsiViewHandle, MsiRecordHandle);
-            MsiInterop.MsiCloseHandle(MsiViewHandle);
+            if (strValues.Length > 0)
+            {
+                MsiRecordHandle = MsiInterop.MsiCreateRecord((uint)strValues.Length);
+                for (uint i = 0; i < strValues.Length; i++)
+                {
+                    MsiInterop.MsiRecordSetString(MsiRecordHandle, i + 1, strValues[i]);
+                }
+            }
+
+            if ((uiStatus = MsiInterop.MsiDatabaseOpenView(this.MsiDBHandle, strQuery, out MsiViewHandle)) == MsiError.Success)
+            {
+                uiStatus = MsiInterop.MsiViewExecute(MsiViewHandle, MsiRecordHandle);
+                MsiInterop.MsiCloseHandle(MsiViewHandle);
+            }
+            if (MsiRecordHandle != System.IntPtr.Zero)
+            {
+                MsiInterop.MsiCloseHandle(MsiRecordHandle);
+            }
 
             // commit database...
-            uiStatus = MsiInterop.MsiDatabaseCommit(MsiDBHandle);
-
-            MsiInterop.MsiCloseHandle(MsiViewHandle);
+            if (uiStatus == MsiError.Success)
+            {
+                uiStatus = MsiInterop.MsiDatabaseCommit(MsiDBHandle);
+            }
 
             if (uiStatus == MsiError.Success)
             {
@@ -779,7 +811,7 @@ namespace WIWW
 
             this.richTextBoxStatus.SelectionFont = new System.Drawing.Font(
                f.FontFamily, f.Size, System.Drawing.FontStyle.Bold);
-            this.richTextBoxStatus.SelectedText += "An error occurred committing changes to the database";
+            this.richTextBoxStatus.SelectedText += "An error occurred writing changes to the database";
             this.richTextBoxStatus.SelectionFont = new System.Drawing.Font(
                 f.FontFamily, f.Size, System.Drawing.FontStyle.Regular);
 
@@ -869,8 +901,8 @@ namespace WIWW
 
 
         /// <summary>
-        /// Sets one summary property. The numeric and FILETIME arguments are passed as zero, so
-        /// only the string value is used, even for the I2 code page.
+        /// Sets one summary property. The numeric and FILETIME arguments are passed as zero, so an
+        /// I2 property such as the code page is stored as 0, the neutral code page.
         /// </summary>
         private bool SetMSISummaryInformationProperty(SummaryInformationStreamProperty iProperty, VariantType uiDataType, string strValue)
         {

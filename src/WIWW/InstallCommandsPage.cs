@@ -426,14 +426,15 @@ namespace WIWW
                 this.listViewInstall.SelectedItems[0].SubItems[2].Text = AddForm.textBoxParams.Text;
 
 
-                // This search starts at index 0, so if several rows share the folder text it may
-                // select an earlier row than the one just edited.
-                ListViewItem lvi = listViewInstall.FindItemWithText(s_Property, true, 0);
+                // The search starts at the edited row, so it finds that row even when an earlier
+                // row has the same folder text.
+                ListViewItem lvi = listViewInstall.FindItemWithText(s_Property, true, this.listViewInstall.SelectedIndices[0]);
                 if (lvi != null)
                 {
                     lvi.Selected = true;
                 }
             }
+            AddForm.Dispose();
         }
 
         //-----------

@@ -385,7 +385,7 @@ namespace WIWW {
                 sl_VersionList.Add("Windows XP", "501");
                 sl_VersionList.Add("Windows 2003 Server", "502");
                 sl_VersionList.Add("Windows Vista", "600");
-                sl_VersionList.Add("Windows 2008 Server", "601");
+                sl_VersionList.Add("Windows 2008 Server", "600");
                 
                 return sl_VersionList;
             }

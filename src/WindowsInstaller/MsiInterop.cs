@@ -23,6 +23,12 @@ namespace WindowsInstaller
 		[DllImport(MSI, EntryPoint = "MsiViewExecute")]
 		public static extern MsiError MsiViewExecute(IntPtr hView, IntPtr hRecord);
 		
+		[DllImport(MSI, EntryPoint = "MsiCreateRecord")]
+		public static extern IntPtr MsiCreateRecord(uint cParams);
+		
+		[DllImport(MSI, EntryPoint = "MsiRecordSetStringW", CharSet = CharSet.Unicode)]
+		public static extern MsiError MsiRecordSetString(IntPtr hRecord, uint iField, string szValue);
+		
 		[DllImport(MSI, EntryPoint = "MsiCloseHandle")]
 		public static extern MsiError MsiCloseHandle(IntPtr hAny);
 		

@@ -125,6 +125,25 @@ unsigned int MsiViewExecute(MSIHANDLE hView, MSIHANDLE hRecord)
     return ERROR_SUCCESS;
 }
 
+MSIHANDLE MsiCreateRecord(unsigned int cParams)
+{
+    return new_handle(libmsi_record_new(cParams));
+}
+
+unsigned int MsiRecordSetStringW(MSIHANDLE hRecord, unsigned int iField, const gunichar2 *szValue)
+{
+    LibmsiRecord *record = lookup(hRecord, LIBMSI_TYPE_RECORD);
+    gboolean done;
+    gchar *value;
+
+    if (record == NULL)
+        return ERROR_INVALID_HANDLE;
+    value = szValue ? g_utf16_to_utf8(szValue, -1, NULL, NULL, NULL) : NULL;
+    done = libmsi_record_set_string(record, iField, value);
+    g_free(value);
+    return done ? ERROR_SUCCESS : ERROR_INVALID_PARAMETER;
+}
+
 unsigned int MsiCloseHandle(MSIHANDLE hAny)
 {
     if (handles == NULL || !g_hash_table_remove(handles, GSIZE_TO_POINTER(hAny)))

@@ -8,7 +8,7 @@
 #include <stdlib.h>
 #include <string.h>
 
-#define MAX_PATH 256
+#define MAX_PATH 260
 #define S_OK 0
 #define E_FAIL ((int)0x80004005)
 

@@ -44,7 +44,7 @@ namespace WIWW.Tests
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".msi");
             MSIParameters parameters = new MSIParameters();
             parameters.s_FileName = path;
-            parameters.s_ProductName = "Demo Tool";
+            parameters.s_ProductName = "Dan's Tool";
             parameters.s_ProductVersion = "2.1.0";
             parameters.s_ProductLCID = "1033";
             parameters.b_LanguageEnforced = true;
@@ -54,8 +54,8 @@ namespace WIWW.Tests
             parameters.s_WindowsLimit = "501";
             parameters.s_ServicepackLimit = "2";
             parameters.lv_Install = Commands(
-                new[] { "[SystemFolder]", "msiexec.exe", "/i setup.msi" },
-                new[] { "[DesktopFolder] Common", "run.cmd", "" });
+                new[] { "[SystemFolder]", "msiexec.exe", "/i [SourceDir]setup.msi" },
+                new[] { "[DesktopFolder] Common", "run.cmd", "/msg 'done'" });
             parameters.lv_UnInstall = Commands(new[] { "[SourceDir]", "clean.exe", "/all" });
 
             WizardSheet sheet = Complete(parameters);
@@ -65,8 +65,9 @@ namespace WIWW.Tests
             Assert.False(Driver.SheetButton(sheet, "backButton").Enabled);
             string actions = MsiInfo("export", path, "CustomAction");
             Assert.Contains("WIWW_InstallCommand1\t51\tInstallAction\t[SystemFolder]msiexec.exe\n", actions);
-            Assert.Contains("WIWW_InstallParam1\t3186\tInstallAction\t/i setup.msi\n", actions);
+            Assert.Contains("WIWW_InstallParam1\t3186\tInstallAction\t/i [SourceDir]setup.msi\n", actions);
             Assert.Contains("WIWW_InstallCommand2\t51\tInstallAction\t[DesktopFolder]run.cmd\n", actions);
+            Assert.Contains("WIWW_InstallParam2\t3186\tInstallAction\t/msg 'done'\n", actions);
             Assert.Contains("WIWW_UnInstallCommand1\t51\tUnInstallAction\t[SourceDir]clean.exe\n", actions);
             Assert.Contains("WIWW_UnInstallParam1\t3186\tUnInstallAction\t/all\n", actions);
             Assert.Contains("RunSPMSIEXT\t1\tspmsiext\tSetProperties\n", actions);
@@ -81,7 +82,7 @@ namespace WIWW.Tests
             Assert.Contains("ScheduleReboot\t\t8100\n", sequence);
             Assert.Contains("WIWW_FindNewProduct\tNEWPRODUCTFOUND\t210\n", sequence);
             string properties = MsiInfo("export", path, "Property");
-            Assert.Contains("ProductName\tDemo Tool\n", properties);
+            Assert.Contains("ProductName\tDan's Tool\n", properties);
             Assert.Contains("ProductVersion\t2.1.0\n", properties);
             Assert.Contains("ProductLanguage\t1033\n", properties);
             Assert.Contains("ARPNOMODIFY\t1\n", properties);
@@ -91,7 +92,7 @@ namespace WIWW.Tests
             Assert.Contains("SystemUILanguage = ProductLanguage\t", conditions);
             Assert.Contains("NOT VersionNT OR (VersionNT >= 501 AND ServicePackLevel >= 2)\t", conditions);
             Assert.Contains("ACTION <> ADMIN\t", conditions);
-            Assert.Contains("Title: Demo Tool\n", MsiInfo("suminfo", path));
+            Assert.Contains("Title: Dan's Tool\n", MsiInfo("suminfo", path));
             sheet.Close();
         }
 
@@ -106,7 +107,7 @@ namespace WIWW.Tests
             parameters.s_WindowsLimit = "600";
             parameters.s_ServicepackLimit = "0";
             parameters.b_WindowsVersionEnforced = true;
-            parameters.lv_Install = Commands(new[] { "[SourceDir]", "setup.exe", "" });
+            parameters.lv_Install = Commands(new[] { "[SourceDir]", "setup.exe", "" }, new[] { "[SourceDir]", "second.exe", "" });
             parameters.lv_UnInstall = Commands();
 
             WizardSheet sheet = Complete(parameters);
@@ -134,6 +135,25 @@ namespace WIWW.Tests
             Assert.True(Driver.SheetButton(sheet, "backButton").Enabled);
             Assert.False(Driver.SheetButton(sheet, "finishButton").Enabled);
             Assert.False(Driver.SheetButton(sheet, "nextButton").Enabled);
+            sheet.Close();
+        }
+
+        [Fact]
+        public void AStatementThatFailsReportsItsQueryAndOffersOnlyBack()
+        {
+            MSIParameters parameters = new MSIParameters();
+            parameters.s_FileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".msi");
+            parameters.s_ProductName = "Demo Tool";
+            // The meta data page lets the version be cleared, and a property row needs a value.
+            parameters.s_ProductVersion = "";
+
+            WizardSheet sheet = Complete(parameters);
+
+            string status = Driver.Field<RichTextBox>(Driver.Page(sheet), "richTextBoxStatus").Text;
+            Assert.StartsWith("An error occurred writing changes to the database", status);
+            Assert.EndsWith("Query:\nINSERT INTO `Property` (`Property`,`Value`) VALUES ('ProductVersion',?)", status);
+            Assert.True(Driver.SheetButton(sheet, "backButton").Enabled);
+            Assert.False(Driver.SheetButton(sheet, "finishButton").Enabled);
             sheet.Close();
         }
     }

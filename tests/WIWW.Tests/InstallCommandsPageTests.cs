@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Wizard.UI;
@@ -20,16 +21,30 @@ namespace WIWW.Tests
             WizardSheet sheet = Driver.Sheet(page, new MiddlePage());
             ListView list = Driver.Field<ListView>(page, "listViewInstall");
 
-            string description = null, folder = null;
-            Driver.Answer<AddCommand>(() => Driver.Click(page, "buttonAdd"), dialog =>
+            // A folder path of 258 characters: longer than 256, within MAX_PATH.
+            string appData = "/tmp/" + new string('a', 253);
+            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            string description = null, folder = null, appDataFolder = null;
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
+            try
             {
-                dialog.comboBoxProperties.SelectedItem = "[DesktopFolder]";
-                description = Driver.Field<Label>(dialog, "labelDescription").Text;
-                folder = Driver.Field<Label>(dialog, "labelFolder").Text;
-                dialog.textBoxProgram.Text = "setup.exe";
-                dialog.textBoxParams.Text = "/q";
-                Driver.Click(dialog, "buttonOK");
-            });
+                Driver.Answer<AddCommand>(() => Driver.Click(page, "buttonAdd"), dialog =>
+                {
+                    dialog.comboBoxProperties.SelectedItem = "[AppDataFolder]";
+                    appDataFolder = Driver.Field<Label>(dialog, "labelFolder").Text;
+                    dialog.comboBoxProperties.SelectedItem = "[DesktopFolder]";
+                    description = Driver.Field<Label>(dialog, "labelDescription").Text;
+                    folder = Driver.Field<Label>(dialog, "labelFolder").Text;
+                    dialog.textBoxProgram.Text = "setup.exe";
+                    dialog.textBoxParams.Text = "/q";
+                    Driver.Click(dialog, "buttonOK");
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+            }
+            Assert.Equal(appData, appDataFolder);
             Assert.Equal("Full path to the Desktop folder for the current user.", description);
             Assert.EndsWith("Desktop", folder);
             Driver.AddCommand(page, null, "tool.exe", "");

@@ -36,14 +36,14 @@ namespace WIWW.Tests
             Assert.Equal("Any Windows version", windows.Text);
             Assert.Equal("Any servicepack", servicepack.Text);
 
-            windows.SelectedItem = "Windows XP";
+            windows.SelectedItem = "Windows 2008 Server";
             servicepack.SelectedItem = "Servicepack 2";
             Driver.Field<CheckBox>(page, "checkBoxARPNOREMOVE").Checked = true;
             Driver.Field<CheckBox>(page, "checkBoxWindowsVersionEnforced").Checked = true;
             Assert.Null(parameters.s_WindowsLimit);
             Driver.Next(sheet);
 
-            Assert.Equal("501", parameters.s_WindowsLimit);
+            Assert.Equal("600", parameters.s_WindowsLimit);
             Assert.Equal("2", parameters.s_ServicepackLimit);
             Assert.True(parameters.b_ARPNOREMOVE);
             Assert.False(parameters.b_ARPNOMODIFY);
