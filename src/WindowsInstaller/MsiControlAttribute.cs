@@ -3,7 +3,7 @@ namespace WindowsInstaller
 	using System;
 	
 	/// <summary>
-	/// Bits are reused across control types, e.g. MultiLine and Progress95 are both 0x1000; the
+	/// Bits are reused across control types, e.g. MultiLine and Progress95 are both 0x10000; the
 	/// control type decides the meaning.
 	/// </summary>
 	[Flags()]
@@ -39,11 +39,11 @@ namespace WindowsInstaller
 		
 		UsersLanguage = 0x100000,
 		
-		MultiLine = 0x1000,
+		MultiLine = 0x10000,
 		
 		PasswordInput = 0x200000,
 		
-		Progress95 = 0x1000,
+		Progress95 = 0x10000,
 		
 		RemovableVolume = 0x10000,
 		
