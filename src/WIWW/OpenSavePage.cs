@@ -18,7 +18,7 @@ namespace WIWW
         private Label labelFilename;
         private OpenFileDialog openFileDialog1;
         private SaveFileDialog saveFileDialog1;
-        private IContainer components;
+        private IContainer components = null;
         private MSIParameters MSIParams;
         private string FileNew;
         private Label label1;
@@ -72,16 +72,16 @@ namespace WIWW
             //
             // Banner
             //
-            base.Banner.Size = new Size(0x1ef, 0x40);
+            base.Banner.Size = new Size(495, 64);
             base.Banner.Subtitle = "You can open an existing file or create a new one";
             base.Banner.Title = "Windows Installer File";
             //
             // radioButtonNew
             //
             this.radioButtonNew.AutoSize = true;
-            this.radioButtonNew.Location = new Point(0x21, 0x95);
+            this.radioButtonNew.Location = new Point(33, 149);
             this.radioButtonNew.Name = "radioButtonNew";
-            this.radioButtonNew.Size = new Size(0xd0, 0x11);
+            this.radioButtonNew.Size = new Size(208, 17);
             this.radioButtonNew.TabIndex = 10;
             this.radioButtonNew.TabStop = true;
             this.radioButtonNew.Text = "&Create a new Windows Installer msi file";
@@ -92,9 +92,9 @@ namespace WIWW
             //
             this.radioButtonOpen.AutoSize = true;
             this.radioButtonOpen.Enabled = false;
-            this.radioButtonOpen.Location = new Point(0x21, 0xac);
+            this.radioButtonOpen.Location = new Point(33, 172);
             this.radioButtonOpen.Name = "radioButtonOpen";
-            this.radioButtonOpen.Size = new Size(0xe0, 0x11);
+            this.radioButtonOpen.Size = new Size(224, 17);
             this.radioButtonOpen.TabIndex = 20;
             this.radioButtonOpen.TabStop = true;
             this.radioButtonOpen.Text = "&Open an existing Windows Installer msi file";
@@ -102,9 +102,9 @@ namespace WIWW
             //
             // buttonBrowse
             //
-            this.buttonBrowse.Location = new Point(0x21, 0xc3);
+            this.buttonBrowse.Location = new Point(33, 195);
             this.buttonBrowse.Name = "buttonBrowse";
-            this.buttonBrowse.Size = new Size(0x4b, 0x17);
+            this.buttonBrowse.Size = new Size(75, 23);
             this.buttonBrowse.TabIndex = 30;
             this.buttonBrowse.Text = "B&rowse";
             this.buttonBrowse.UseVisualStyleBackColor = true;
@@ -112,9 +112,9 @@ namespace WIWW
             //
             // labelFilename
             //
-            this.labelFilename.Location = new Point(30, 0xe7);
+            this.labelFilename.Location = new Point(30, 231);
             this.labelFilename.Name = "labelFilename";
-            this.labelFilename.Size = new Size(0x1bb, 0x2f);
+            this.labelFilename.Size = new Size(443, 47);
             this.labelFilename.TabIndex = 4;
             //
             // openFileDialog1
@@ -129,16 +129,16 @@ namespace WIWW
             //
             this.label1.Location = new Point(30, 80);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x1bb, 38);
+            this.label1.Size = new Size(443, 38);
             this.label1.TabIndex = 5;
             this.label1.Text = "Create a new Windows Installer msi file or open an existing one. If you open an existing Windows Installer msi file, then this file must have been previously created using this wizard.";
             //
             // label2
             //
             this.label2.AutoSize = true;
-            this.label2.Location = new Point(30, 0x85);
+            this.label2.Location = new Point(30, 133);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0x7f, 13);
+            this.label2.Size = new Size(127, 13);
             this.label2.TabIndex = 6;
             this.label2.Text = "What do you want to do?";
             //
@@ -151,7 +151,7 @@ namespace WIWW
             base.Controls.Add(this.radioButtonOpen);
             base.Controls.Add(this.radioButtonNew);
             base.Name = "OpenSavePage";
-            base.Size = new Size(0x1ef, 320);
+            base.Size = new Size(495, 320);
             base.Load += new EventHandler(this.OpenSavePage_Load);
             base.SetActive += new CancelEventHandler(this.OpenSavePage_SetActive);
             base.WizardNext += new WizardPageEventHandler(this.OpenSavePage_WizardNext);

@@ -61,7 +61,7 @@ namespace WIWW
             //
             // Banner
             //
-            base.Banner.Size = new Size(0x1ef, 0x40);
+            base.Banner.Size = new Size(495, 64);
             base.Banner.Subtitle = "Name the product and choose its language";
             base.Banner.Title = "Package Meta Data and Language";
             //
@@ -135,7 +135,7 @@ namespace WIWW
             base.Controls.Add(this.textBoxProductName);
             base.Controls.Add(this.labelProductName);
             base.Name = "PackageMetaDataPage";
-            base.Size = new Size(0x1ef, 320);
+            base.Size = new Size(495, 320);
             base.Load += new EventHandler(this.PackageMetaDataPage_Load);
             base.SetActive += new CancelEventHandler(this.PackageMetaDataPage_SetActive);
             base.WizardNext += new WizardPageEventHandler(this.PackageMetaDataPage_WizardNext);

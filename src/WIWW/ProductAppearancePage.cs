@@ -64,7 +64,7 @@ namespace WIWW
             //
             // Banner
             //
-            base.Banner.Size = new Size(0x1ef, 0x40);
+            base.Banner.Size = new Size(495, 64);
             base.Banner.Subtitle = "Set how the product appears and which Windows it needs";
             base.Banner.Title = "Product Appearance and Requirements";
             //
@@ -164,7 +164,7 @@ namespace WIWW
             base.Controls.Add(this.checkBoxARPSYSTEMCOMPONENT);
             base.Controls.Add(this.checkBoxARPNOMODIFY);
             base.Name = "ProductAppearancePage";
-            base.Size = new Size(0x1ef, 320);
+            base.Size = new Size(495, 320);
             base.Load += new EventHandler(this.ProductAppearancePage_Load);
             base.SetActive += new CancelEventHandler(this.ProductAppearancePage_SetActive);
             base.WizardNext += new WizardPageEventHandler(this.ProductAppearancePage_WizardNext);
