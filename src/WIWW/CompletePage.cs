@@ -162,7 +162,7 @@ namespace WIWW
             // below, so the two always agree.
             string strUpgradeCode = "{" + System.Guid.NewGuid().ToString().ToUpper() + "}";
 
-            string strQuery;
+            string strVersion;
 
 
             // The three steps must run in this order. The template file has to exist on disk
@@ -191,15 +191,15 @@ namespace WIWW
                 {
                 // The running assembly's version is stored in the package as WIWWVersion, which
                 // records which wizard build produced it.
-                strQuery = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+                strVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 // Each property is written as an INSERT followed by an UPDATE. The INSERT adds the
                 // row, which the template does not have. The UPDATE sets the same value again. Any
                 // statement that fails, an INSERT of a row that is already there among them, ends
                 // this chain.
                 if (
-                    ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('WIWWVersion','" + strQuery + "')")
+                    ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('WIWWVersion','" + strVersion + "')")
                     &&
-                    ExecutePackageDatabaseQuery("UPDATE `Property` SET `Value`='" + strQuery + "' WHERE `Property`='WIWWVersion'")
+                    ExecutePackageDatabaseQuery("UPDATE `Property` SET `Value`='" + strVersion + "' WHERE `Property`='WIWWVersion'")
                     &&
                     ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('ARPHELPLINK','http://www.valravo.com')")
                     &&
@@ -295,7 +295,7 @@ namespace WIWW
                                             &&
                                             ExecutePackageDatabaseQuery("INSERT INTO `FeatureComponents` (`Feature_`,`Component_`) VALUES ('WWIW_Feature','WIWW_Component')")
                                             &&
-                                            ExecutePackageDatabaseQuery(@"INSERT INTO `PublishComponent` (`ComponentId`,`Qualifier`,`Component_`,`AppData`,`Feature_`) VALUES ('" + strComponentID.ToString() + "','11','WIWW_Component','','WWIW_Feature')")
+                                            ExecutePackageDatabaseQuery(@"INSERT INTO `PublishComponent` (`ComponentId`,`Qualifier`,`Component_`,`AppData`,`Feature_`) VALUES ('" + strComponentID + "','11','WIWW_Component','','WWIW_Feature')")
                                             &&
                                             ExecutePackageDatabaseQuery(@"INSERT INTO `Registry` (`Registry`,`Root`,`Key`,`Name`,`Value`,`Component_`) VALUES ('WIWW_Registry','-1','SOFTWARE\ValraVo\WIWW',?,'Installed on [Date] @ [Time]','WIWW_Component')", m_params.s_ProductName)
                                             &&
@@ -311,7 +311,7 @@ namespace WIWW
                                             &&
                                             ExecutePackageDatabaseQuery(@"INSERT INTO `Media` (`DiskId`,`LastSequence`,`DiskPrompt`,`Cabinet`,`VolumeLabel`,`Source`) VALUES ('1','1',?,'',?,'')", "Please insert disk containing the " + m_params.s_ProductName + " file(s).", m_params.s_ProductName)
                                             &&
-                                            ExecutePackageDatabaseQuery("INSERT INTO `Upgrade` (`UpgradeCode`,`VersionMin`,`VersionMax`,`Language`,`Attributes`,`Remove`,`ActionProperty`) VALUES ('" + strUpgradeCode.ToString() + "',?,'','','2','','NEWPRODUCTFOUND')", m_params.s_ProductVersion)
+                                            ExecutePackageDatabaseQuery("INSERT INTO `Upgrade` (`UpgradeCode`,`VersionMin`,`VersionMax`,`Language`,`Attributes`,`Remove`,`ActionProperty`) VALUES ('" + strUpgradeCode + "',?,'','','2','','NEWPRODUCTFOUND')", m_params.s_ProductVersion)
                                             &&
                                             ExecutePackageDatabaseQuery("INSERT INTO `Property` (`Property`,`Value`) VALUES ('SecureCustomProperties','NEWPRODUCTFOUND')")
                                             &&
