@@ -13,7 +13,7 @@ namespace WIWW
     public string CSIDLPath(int i_CSIDL)
     {
       StringBuilder s_Path = new StringBuilder(260);
-      SHGetFolderPath(IntPtr.Zero,(short)i_CSIDL, IntPtr.Zero, 0, s_Path);
+      SHGetFolderPath(IntPtr.Zero,i_CSIDL, IntPtr.Zero, 0, s_Path);
       return s_Path.ToString();
     }
   }
