@@ -516,19 +516,15 @@ namespace WIWW
         {
             System.Windows.Forms.ListViewItem itm;
 
-            int x;
-            int y;
             ListView lv = (System.Windows.Forms.ListView)sender;
-            System.Drawing.Point pt = lv.PointToClient(new Point(e.X, e.Y));
-            x = pt.X;
             // Drop coordinates arrive in screen space and must be converted to list coordinates
             // before hit-testing.
-            y = (lv.PointToClient(new Point(e.X, e.Y))).Y;
+            System.Drawing.Point pt = lv.PointToClient(new Point(e.X, e.Y));
 
             if (e.Data.GetDataPresent("System.Windows.Forms.ListViewItem", false))
             {
                 itm = (ListViewItem)e.Data.GetData("System.Windows.Forms.ListViewItem");
-                ListViewItem itmover = lv.GetItemAt(x, y);
+                ListViewItem itmover = lv.GetItemAt(pt.X, pt.Y);
                 // A drop onto empty space below the rows does nothing. On a hit, the item is
                 // inserted in front of the row under the cursor.
                 if (itmover != null)
